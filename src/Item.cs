@@ -1,0 +1,145 @@
+using UnityEngine;
+
+/// <summary>
+/// An item placed for checkout. It shows a price label and holds its price.
+/// </summary>
+public class Item : MonoBehaviour
+{
+    /// <summary>
+    /// Prices are chosen by this enum in ChooseItemPrice. NONE matches no branch, so its label and
+    /// price are left as set in the scene.
+    /// </summary>
+    public enum ItemName { NONE,AEROPLANE,BANANA,BIG_HONEY,BISCUIT_B,BISCUIT_R,BUNNY,BUTTER,CABBAGE,CARROT
+                            ,CAT,CHIPS,COLOR_BALL,DRINKS,FOOTBALL,GREEN_CAPSI,KETCHUP,KETCHUP_POUCH,LEMON_ENERGY_DRINK,MONKEY
+                            ,OIL,POTATOES ,PUMPKIN,SMALL_HONEY,STRAWBERRY_MILK,TOMATO,WATERMELON,YELLOW_CAPSI};
+    public TextMesh priceText;
+    public float price;
+    public ItemName itemname;
+    /// <summary>
+    /// The price is reapplied every time the item is enabled, so pooled or re-enabled items refresh
+    /// their label.
+    /// </summary>
+    void OnEnable()
+    {
+        ChooseItemPrice();
+    }
+    /// <summary>
+    /// The label is the float formatted with the current culture plus "$", for example 16.5 shows
+    /// as "16.5$". Only the AEROPLANE, BANANA and BIG_HONEY branches also set the price field used
+    /// elsewhere.
+    /// </summary>
+    public void ChooseItemPrice()
+    {
+        if (itemname == ItemName.AEROPLANE)               //Warning--per item price chnage
+        {
+            priceText.text = 20f.ToString()+"$";
+            price = 20f;
+        }
+        else if (itemname == ItemName.BANANA)
+        {
+            priceText.text = 8f.ToString() + "$";
+            price = 8f;
+        }
+        else if (itemname == ItemName.BIG_HONEY)
+        {
+            priceText.text = 28f.ToString() + "$";
+            price = 28f;
+        }
+        else if (itemname == ItemName.BISCUIT_B)
+        {
+            priceText.text = 16.5f.ToString() + "$";
+        }
+        else if (itemname == ItemName.BISCUIT_R)
+        {
+            priceText.text = 20.5f.ToString() + "$";
+        }
+        else if (itemname == ItemName.BUNNY)
+        {
+            priceText.text = 13f.ToString() + "$";
+        }
+        else if (itemname == ItemName.BUTTER)
+        {
+            priceText.text = 18f.ToString() + "$";
+        }
+        else if (itemname == ItemName.CABBAGE)
+        {
+            priceText.text = 26.5f.ToString() + "$";
+        }
+        else if (itemname == ItemName.CARROT)
+        {
+            priceText.text = 15.75f.ToString() + "$";
+        }
+        else if (itemname == ItemName.CAT)
+        {
+            priceText.text = 35f.ToString() + "$";
+        }
+        else if (itemname == ItemName.CHIPS)
+        {
+            priceText.text = 10f.ToString() + "$";
+        }
+        else if (itemname == ItemName.COLOR_BALL)
+        {
+            priceText.text = 20f.ToString() + "$";
+        }
+        else if (itemname == ItemName.DRINKS)
+        {
+            priceText.text = 12.3f.ToString() + "$";
+        }
+        else if (itemname == ItemName.FOOTBALL)
+        {
+            priceText.text = 20.45f.ToString() + "$";
+        }
+        else if (itemname == ItemName.GREEN_CAPSI)
+        {
+            priceText.text = 2.5f.ToString() + "$";
+        }
+        else if (itemname == ItemName.KETCHUP)
+        {
+            priceText.text = 10f.ToString() + "$";
+        }
+        else if (itemname == ItemName.KETCHUP_POUCH)
+        {
+            priceText.text = 2.3f.ToString() + "$";
+        }
+        else if (itemname == ItemName.LEMON_ENERGY_DRINK)
+        {
+            priceText.text = 12.5f.ToString() + "$";
+        }
+        else if (itemname == ItemName.MONKEY)
+        {
+            priceText.text = 12.1f.ToString() + "$";
+        }
+        else if (itemname == ItemName.OIL)
+        {
+            priceText.text = 20.65f.ToString() + "$";
+        }
+        else if (itemname == ItemName.POTATOES)
+        {
+            priceText.text = 15.5f.ToString() + "$";
+        }
+        else if (itemname == ItemName.PUMPKIN)
+        {
+            priceText.text = 19.25f.ToString() + "$";
+        }
+        else if (itemname == ItemName.SMALL_HONEY)
+        {
+            priceText.text = 13.85f.ToString() + "$";
+        }
+        else if (itemname == ItemName.STRAWBERRY_MILK)
+        {
+            priceText.text = 12.09f.ToString() + "$";
+        }
+        else if (itemname == ItemName.TOMATO)
+        {
+            priceText.text = 16.15f.ToString() + "$";
+        }
+        else if (itemname == ItemName.WATERMELON)
+        {
+            priceText.text = 10.15f.ToString() + "$";
+        }
+        else if (itemname == ItemName.YELLOW_CAPSI)
+        {
+            priceText.text = 20.85f.ToString() + "$";
+        }
+    }
+}
