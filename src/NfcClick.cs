@@ -2,7 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Tap on the contactless card swaps the customer's card for their payment object.
+/// Tap on the contactless card swaps the customer's card for their payment object, which completes the
+/// payment.
 /// </summary>
 public class NfcClick : MonoBehaviour
 {
@@ -27,6 +28,7 @@ public class NfcClick : MonoBehaviour
 				// Needs a current customer; with none, this throws on the tap.
 				GameManager.instance.storeCharacterGameobj.GetComponent<ControlCharacterPatience>().nfcCard.SetActive(false);
 				GameManager.instance.storeCharacterGameobj.GetComponent<ControlCharacterPatience>().nfcRupees.SetActive(true);
+				GameManager.instance.storeCharacterGameobj.GetComponent<ControlCharacterPatience>().nfcRupees.GetComponent<NfcRupeesTransactionCompleted>().CompletedNfcTransaction();
 
 			}
 		}

@@ -79,11 +79,13 @@ namespace UnityEngine
         /// </summary>
         public static void Clear()
         {
-            foreach (GameObject go in objects)
+            foreach (GameObject go in objects.ToArray())
             {
-                go.destroyed = true;
+                if (go.transform.parent == null)
+                {
+                    MarkDestroyed(go);
+                }
             }
-            objects.Clear();
             destroyQueue.Clear();
             coroutines.Clear();
             invokes.Clear();
