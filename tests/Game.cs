@@ -30,6 +30,14 @@ public sealed class Game : IDisposable
         Host = new Host(seed);
     }
 
+    /// <summary>
+    /// A restart of the game on the same saved data.
+    /// </summary>
+    public void Restart()
+    {
+        Host = new Host(1);
+    }
+
     public void Dispose()
     {
         Console.SetOut(console);
@@ -55,9 +63,31 @@ public sealed class Game : IDisposable
             ?? Object.FindObjectsOfType<TextMesh>().FirstOrDefault(t => t.name == name)?.text;
     }
 
+    /// <summary>
+    /// Everything printed since the start.
+    /// </summary>
+    public string Printed
+    {
+        get { return output.ToString(); }
+    }
+
+    /// <summary>
+    /// The picture an image or a sprite shows.
+    /// </summary>
+    public string Sprite(string name)
+    {
+        return Object.FindObjectsOfType<Image>().FirstOrDefault(i => i.name == name)?.overrideSprite.name
+            ?? Object.FindObjectsOfType<SpriteRenderer>().First(r => r.name == name).sprite.name;
+    }
+
+    public static Button Button(string name)
+    {
+        return Object.FindObjectsOfType<Button>().First(b => b.name == name);
+    }
+
     public string Screens()
     {
-        return Do("show").Split('\n')[0];
+        return Do("show").Split('\n')[0].Substring("screens: ".Length);
     }
 
     public static ControlCharacterPatience Customer
@@ -100,15 +130,15 @@ public sealed class Game : IDisposable
         ControlCharacterPatience customer = Customer;
         if (customer.rupees.activeSelf)
         {
-            return Do("drag Rupees CoinDrawer", "wait 2.5");
+            return Do("drag Rupees CoinDrawer", "wait 3");
         }
         if (customer.nfcCard.activeSelf)
         {
-            return Do("tap ContactlessCard", "wait 2.5");
+            return Do("tap ContactlessCard", "wait 3");
         }
         Do("drag CreditCard CreditCardMachine", "tap CardInMachine", "wait 0.5");
         string bill = GameManager.instance.billAmountPos.text.TrimEnd('$');
-        return Do(bill.Select(c => c == '.' ? "tap PadPoint" : "tap Pad" + c).Append("tap PadOK").Append("wait 2.5").ToArray());
+        return Do(bill.Select(c => c == '.' ? "tap PadPoint" : "tap Pad" + c).Append("tap PadOK").Append("wait 3").ToArray());
     }
 
     /// <summary>
