@@ -142,16 +142,24 @@ public sealed class Game : IDisposable
     }
 
     /// <summary>
-    /// Serves every item of every customer of the started level.
+    /// Serves the items of the customer at the counter.
+    /// </summary>
+    public void ServeAll()
+    {
+        for (int i = 0; i < 5 && GameManager.instance.storeItemGameObj != null; i++)
+        {
+            Serve();
+        }
+    }
+
+    /// <summary>
+    /// Serves and takes the payment of every customer of the started level.
     /// </summary>
     public void PlayLevel()
     {
-        while (!GameManager.instance.allPage[2].activeSelf)
+        for (int i = 0; i < 5 && !GameManager.instance.allPage[2].activeSelf; i++)
         {
-            while (GameManager.instance.storeItemGameObj != null)
-            {
-                Serve();
-            }
+            ServeAll();
             Pay();
             Do("wait 3.5");
         }

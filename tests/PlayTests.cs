@@ -132,9 +132,7 @@ public class PlayTests
     {
         using var game = new Game();
         game.Start(1);
-        game.Serve();
-        game.Serve();
-        game.Serve();
+        game.ServeAll();
         GameObject customer = GameManager.instance.storeCharacterGameobj;
         game.Do("drag Rupees CoinDrawer");
         Assert.False(Game.Customer.rupees.GetComponent<SpriteRenderer>().enabled);
@@ -151,9 +149,7 @@ public class PlayTests
     {
         using var game = new Game(() => PlayerPrefs.SetInt("Level", 2), 5);
         game.Start(3);
-        game.Serve();
-        game.Serve();
-        game.Serve();
+        game.ServeAll();
         Assert.True(Game.Customer.creditCard.activeSelf);
         game.Do("drag CreditCard CreditCardMachine");
         Assert.False(Game.Customer.creditCard.activeSelf);
@@ -187,10 +183,7 @@ public class PlayTests
             PlayerPrefs.SetInt("Bag", 10);
         }, 6);
         game.Start(9);
-        while (GameManager.instance.storeItemGameObj != null)
-        {
-            game.Serve();
-        }
+        game.ServeAll();
         Assert.True(Game.Customer.nfcCard.activeSelf);
         GameObject customer = GameManager.instance.storeCharacterGameobj;
         game.Do("tap ContactlessCard");
@@ -208,10 +201,7 @@ public class PlayTests
         using var game = new Game(() => PlayerPrefs.SetInt("Level", 1));
         game.Start(2);
         GameObject first = GameManager.instance.storeCharacterGameobj;
-        while (GameManager.instance.storeItemGameObj != null)
-        {
-            game.Serve();
-        }
+        game.ServeAll();
         game.Pay();
         game.Do("wait 0.5");
         Assert.Equal("15", game.Text("CoinText"));
@@ -240,10 +230,8 @@ public class PlayTests
         {
             using var game = new Game();
             game.Start(1);
-            game.Serve();
-            game.Serve();
-            game.Serve();
-            while (Game.Customer.patienceArrow.transform.localPosition.y <= after[band])
+            game.ServeAll();
+            for (int i = 0; i < 100 && Game.Customer.patienceArrow.transform.localPosition.y <= after[band]; i++)
             {
                 game.Do("wait 0.5");
             }

@@ -364,7 +364,7 @@ namespace UnityEngine
         /// <summary>
         /// Scaled time since the start.
         /// </summary>
-        public static float time { get; private set; }
+        internal static float time { get; private set; }
 
         public static float deltaTime
         {
