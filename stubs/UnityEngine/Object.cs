@@ -71,7 +71,7 @@ namespace UnityEngine
         /// </summary>
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
-            GameObject source = original as GameObject ?? ((Component)original).gameObject;
+            var source = (GameObject)original;
             var map = new Dictionary<Object, Object>();
             GameObject clone = CloneHierarchy(source, null, map);
             clone.name = source.name + "(Clone)";
@@ -87,7 +87,7 @@ namespace UnityEngine
             {
                 PlayerLoop.Activate(clone);
             }
-            return original is GameObject ? clone : map[original];
+            return clone;
         }
 
         static GameObject CloneHierarchy(GameObject source, Transform parent, Dictionary<Object, Object> map)

@@ -149,11 +149,7 @@ namespace UnityEngine
             }
             try
             {
-                object result = method.Invoke(mb, method.GetParameters().Length == 0 ? null : args);
-                if (result is IEnumerator routine && name == "Start")
-                {
-                    StartCoroutine(mb, routine, null);
-                }
+                method.Invoke(mb, method.GetParameters().Length == 0 ? null : args);
             }
             catch (TargetInvocationException e)
             {
