@@ -35,7 +35,7 @@ namespace UnityEngine
             frameCount++;
             Time.Advance(seconds);
             Input.BeginFrame();
-            foreach (MonoBehaviour mb in Running())
+            foreach (MonoBehaviour mb in Object.FindObjectsOfType<MonoBehaviour>())
             {
                 if (!mb.started && IsRunning(mb))
                 {
@@ -43,7 +43,7 @@ namespace UnityEngine
                     Send(mb, "Start");
                 }
             }
-            foreach (MonoBehaviour mb in Running())
+            foreach (MonoBehaviour mb in Object.FindObjectsOfType<MonoBehaviour>())
             {
                 if (mb.started && IsRunning(mb))
                 {
@@ -96,25 +96,6 @@ namespace UnityEngine
         static bool IsRunning(MonoBehaviour mb)
         {
             return mb.enabled && mb.gameObject.activeInHierarchy;
-        }
-
-        static List<MonoBehaviour> Running()
-        {
-            var list = new List<MonoBehaviour>();
-            foreach (GameObject go in objects)
-            {
-                if (go.activeInHierarchy)
-                {
-                    foreach (Component c in go.components)
-                    {
-                        if (c is MonoBehaviour mb && mb.enabled)
-                        {
-                            list.Add(mb);
-                        }
-                    }
-                }
-            }
-            return list;
         }
 
         internal static MethodInfo FindMessage(Type type, string name)
