@@ -86,7 +86,7 @@ public class CreditCardMachine : MonoBehaviour
         {
             Debug.Log("Failed");
             // multiplyer is restored only after the half-second "Wrong Amount" message, in
-            // CheckingFailed.
+            // CheckingFailed, which clears controlDecimal again for a point pressed meanwhile.
             controlDecimal = false;
             result = 0;
             StartCoroutine("CheckingFailed");
@@ -98,6 +98,7 @@ public class CreditCardMachine : MonoBehaviour
         yield return new WaitForSeconds(.5f);
         resultField.text = "" + result;
         multiplyer = 1;
+        controlDecimal = false;
     }
     public void Click_Del_button()
     {

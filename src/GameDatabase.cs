@@ -39,10 +39,11 @@ public class GameDatabase : MonoBehaviour
     {
         Debug.Log("getstringdata" + GetStringDataTime());
         // The flag is stored as bool.ToString(), so "True" means a bonus timer was running when
-        // the app closed, and polling resumes from the saved start time. The default "false" never
-        // matches.
+        // the app closed, and polling resumes from the saved start time, with the button guarded as
+        // after a press. The default "false" never matches.
         if (GetStringDataTime() == "True")
         {
+            controlButtonPressed = true;
             InvokeRepeating("DateTimeCalculate", 0f, 10);
         }
     }

@@ -466,7 +466,7 @@ public class GameManager : MonoBehaviour
             Vector3 startPos = startPosition;
             print("Handlerping Position" + obj.transform.localPosition);
             float elapsedTime = 0;
-            while (startPos != endPosition)
+            while (elapsedTime < time)
             {
                 obj.transform.localPosition = Vector3.Lerp(startPos, endPosition, (elapsedTime / time));
                 elapsedTime += Time.deltaTime;

@@ -25,8 +25,7 @@ public class Item : MonoBehaviour
     }
     /// <summary>
     /// The label is the float formatted with the current culture plus "$", for example 16.5 shows
-    /// as "16.5$". Only the AEROPLANE, BANANA and BIG_HONEY branches also set the price field used
-    /// elsewhere.
+    /// as "16.5$". Each branch also sets the price field to the same value.
     /// </summary>
     public void ChooseItemPrice()
     {
@@ -48,98 +47,122 @@ public class Item : MonoBehaviour
         else if (itemname == ItemName.BISCUIT_B)
         {
             priceText.text = 16.5f.ToString() + "$";
+            price = 16.5f;
         }
         else if (itemname == ItemName.BISCUIT_R)
         {
             priceText.text = 20.5f.ToString() + "$";
+            price = 20.5f;
         }
         else if (itemname == ItemName.BUNNY)
         {
             priceText.text = 13f.ToString() + "$";
+            price = 13f;
         }
         else if (itemname == ItemName.BUTTER)
         {
             priceText.text = 18f.ToString() + "$";
+            price = 18f;
         }
         else if (itemname == ItemName.CABBAGE)
         {
             priceText.text = 26.5f.ToString() + "$";
+            price = 26.5f;
         }
         else if (itemname == ItemName.CARROT)
         {
             priceText.text = 15.75f.ToString() + "$";
+            price = 15.75f;
         }
         else if (itemname == ItemName.CAT)
         {
             priceText.text = 35f.ToString() + "$";
+            price = 35f;
         }
         else if (itemname == ItemName.CHIPS)
         {
             priceText.text = 10f.ToString() + "$";
+            price = 10f;
         }
         else if (itemname == ItemName.COLOR_BALL)
         {
             priceText.text = 20f.ToString() + "$";
+            price = 20f;
         }
         else if (itemname == ItemName.DRINKS)
         {
             priceText.text = 12.3f.ToString() + "$";
+            price = 12.3f;
         }
         else if (itemname == ItemName.FOOTBALL)
         {
             priceText.text = 20.45f.ToString() + "$";
+            price = 20.45f;
         }
         else if (itemname == ItemName.GREEN_CAPSI)
         {
             priceText.text = 2.5f.ToString() + "$";
+            price = 2.5f;
         }
         else if (itemname == ItemName.KETCHUP)
         {
             priceText.text = 10f.ToString() + "$";
+            price = 10f;
         }
         else if (itemname == ItemName.KETCHUP_POUCH)
         {
             priceText.text = 2.3f.ToString() + "$";
+            price = 2.3f;
         }
         else if (itemname == ItemName.LEMON_ENERGY_DRINK)
         {
             priceText.text = 12.5f.ToString() + "$";
+            price = 12.5f;
         }
         else if (itemname == ItemName.MONKEY)
         {
             priceText.text = 12.1f.ToString() + "$";
+            price = 12.1f;
         }
         else if (itemname == ItemName.OIL)
         {
             priceText.text = 20.65f.ToString() + "$";
+            price = 20.65f;
         }
         else if (itemname == ItemName.POTATOES)
         {
             priceText.text = 15.5f.ToString() + "$";
+            price = 15.5f;
         }
         else if (itemname == ItemName.PUMPKIN)
         {
             priceText.text = 19.25f.ToString() + "$";
+            price = 19.25f;
         }
         else if (itemname == ItemName.SMALL_HONEY)
         {
             priceText.text = 13.85f.ToString() + "$";
+            price = 13.85f;
         }
         else if (itemname == ItemName.STRAWBERRY_MILK)
         {
             priceText.text = 12.09f.ToString() + "$";
+            price = 12.09f;
         }
         else if (itemname == ItemName.TOMATO)
         {
             priceText.text = 16.15f.ToString() + "$";
+            price = 16.15f;
         }
         else if (itemname == ItemName.WATERMELON)
         {
             priceText.text = 10.15f.ToString() + "$";
+            price = 10.15f;
         }
         else if (itemname == ItemName.YELLOW_CAPSI)
         {
             priceText.text = 20.85f.ToString() + "$";
+            price = 20.85f;
         }
     }
 }

@@ -17,9 +17,9 @@ public class LevelFailedPageController : MonoBehaviour
     {
         // The held item is destroyed and pause is disabled while this page is up. Replay and Menu
         // turn pause back on.
+        GameManager.instance.gameplayPagePauseButton.GetComponent<Button>().interactable = false;
         if (GameManager.instance.storeItemGameObj != null)
         {
-            GameManager.instance.gameplayPagePauseButton.GetComponent<Button>().interactable = false;
             Destroy(GameManager.instance.storeItemGameObj);
         }
         // Admob.Instance is checked so the page still works when no ad object exists.

@@ -74,8 +74,9 @@ public class MoveRupees : MonoBehaviour
 
 			Debug.Log("Collision Obj:............." + coll.gameObject.name);
 			
-			// Only the renderer is hidden, so the object's scripts and collider stay active.
+			// The renderer is hidden and the collider turned off, so the notes can't be dropped in again.
 			controlCharacter.rupees.GetComponent<SpriteRenderer>().enabled = false;// rupees disable
+			controlCharacter.rupees.GetComponent<Collider2D>().enabled = false;
 
 			GameManager.instance.pos.GetComponent<SpriteRenderer>().sprite = ControlCharacterPatience.instance.posSprite[0];// pos change the red light
 

@@ -95,6 +95,7 @@ public class PlayTests
         game.Start(3);
         GameObject item = GameManager.instance.storeItemGameObj;
         string label = item.GetComponent<Item>().priceText.text;
+        Assert.Equal(label, item.GetComponent<Item>().price + "$");
         Assert.Contains("animation: HandBarCodeBagLerping", game.Do("drag " + item.name + " Barcode"));
         Assert.Equal(label, game.Text("PosBill"));
         Assert.True(GameManager.instance.barcodeRedLight.activeSelf);
