@@ -294,43 +294,43 @@ public class ControlCharacterPatience : MonoBehaviour
     {
         if (GameManager.instance.levelCounter == 0)
         {
-            patienceMeterDelayTime = 40.5f;
+            patienceMeterDelayTime = GameConstant.PATIENCE_ARROW_DELAY_TIME_LEVEL1;
         }
         else if (GameManager.instance.levelCounter == 1)
         {
-            patienceMeterDelayTime = 40f;
+            patienceMeterDelayTime = GameConstant.PATIENCE_ARROW_DELAY_TIME_LEVEL2;
         }
         else if (GameManager.instance.levelCounter == 2)
         {
-            patienceMeterDelayTime = 30f;
+            patienceMeterDelayTime = GameConstant.PATIENCE_ARROW_DELAY_TIME_LEVEL3;
         }
         else if (GameManager.instance.levelCounter == 3)
         {
-            patienceMeterDelayTime = 30f;
+            patienceMeterDelayTime = GameConstant.PATIENCE_ARROW_DELAY_TIME_LEVEL4;
         }
         else if (GameManager.instance.levelCounter == 4)
         {
-            patienceMeterDelayTime = 30f;
+            patienceMeterDelayTime = GameConstant.PATIENCE_ARROW_DELAY_TIME_LEVEL5;
         }
         else if (GameManager.instance.levelCounter == 5)
         {
-            patienceMeterDelayTime = 25f;
+            patienceMeterDelayTime = GameConstant.PATIENCE_ARROW_DELAY_TIME_LEVEL6;
         }
         else if (GameManager.instance.levelCounter == 6)
         {
-            patienceMeterDelayTime = 30f;
+            patienceMeterDelayTime = GameConstant.PATIENCE_ARROW_DELAY_TIME_LEVEL7;
         }
         else if (GameManager.instance.levelCounter == 7)
         {
-            patienceMeterDelayTime = 30f;
+            patienceMeterDelayTime = GameConstant.PATIENCE_ARROW_DELAY_TIME_LEVEL8;
         }
         else if (GameManager.instance.levelCounter == 8)
         {
-            patienceMeterDelayTime = 35.5f;
+            patienceMeterDelayTime = GameConstant.PATIENCE_ARROW_DELAY_TIME_LEVEL9;
         }
         else if (GameManager.instance.levelCounter == 9)
         {
-            patienceMeterDelayTime = 30f;
+            patienceMeterDelayTime = GameConstant.PATIENCE_ARROW_DELAY_TIME_LEVEL10;
         }
     }
 
@@ -341,43 +341,43 @@ public class ControlCharacterPatience : MonoBehaviour
     {
         if (GameManager.instance.levelCounter == 0)
         {
-            LevelManager.instance.InstantiateLevelItems(1, 3, LevelManager.instance.level1_item);
+            LevelManager.instance.InstantiateLevelItems(GameConstant.NO_OF_CHARACTER_LEVEL1, GameConstant.NO_OF_ITEM_LEVEL1, LevelManager.instance.level1_item);
         }
         else if (GameManager.instance.levelCounter == 1)
         {
-            LevelManager.instance.InstantiateLevelItems(2, 4, LevelManager.instance.level2_item);
+            LevelManager.instance.InstantiateLevelItems(GameConstant.NO_OF_CHARACTER_LEVEL2, GameConstant.NO_OF_ITEM_LEVEL2, LevelManager.instance.level2_item);
         }
         else if (GameManager.instance.levelCounter == 2)
         {
-            LevelManager.instance.InstantiateLevelItems(3, 3, LevelManager.instance.level3_item);
+            LevelManager.instance.InstantiateLevelItems(GameConstant.NO_OF_CHARACTER_LEVEL3, GameConstant.NO_OF_ITEM_LEVEL3, LevelManager.instance.level3_item);
         }
         else if (GameManager.instance.levelCounter == 3)
         {
-            LevelManager.instance.InstantiateLevelItems(3, 4, LevelManager.instance.level4_item);
+            LevelManager.instance.InstantiateLevelItems(GameConstant.NO_OF_CHARACTER_LEVEL4, GameConstant.NO_OF_ITEM_LEVEL4, LevelManager.instance.level4_item);
         }
         else if (GameManager.instance.levelCounter == 4)
         {
-            LevelManager.instance.InstantiateLevelItems(4, 4, LevelManager.instance.level5_item);
+            LevelManager.instance.InstantiateLevelItems(GameConstant.NO_OF_CHARACTER_LEVEL5, GameConstant.NO_OF_ITEM_LEVEL5, LevelManager.instance.level5_item);
         }
         else if (GameManager.instance.levelCounter == 5)
         {
-            LevelManager.instance.InstantiateLevelItems(5, 3, LevelManager.instance.level6_item);
+            LevelManager.instance.InstantiateLevelItems(GameConstant.NO_OF_CHARACTER_LEVEL6, GameConstant.NO_OF_ITEM_LEVEL6, LevelManager.instance.level6_item);
         }
         else if (GameManager.instance.levelCounter == 6)
         {
-            LevelManager.instance.InstantiateLevelItems(5, 4, LevelManager.instance.level7_item);
+            LevelManager.instance.InstantiateLevelItems(GameConstant.NO_OF_CHARACTER_LEVEL7, GameConstant.NO_OF_ITEM_LEVEL7, LevelManager.instance.level7_item);
         }
         else if (GameManager.instance.levelCounter == 7)
         {
-            LevelManager.instance.InstantiateLevelItems(4, 4, LevelManager.instance.level8_item);
+            LevelManager.instance.InstantiateLevelItems(GameConstant.NO_OF_CHARACTER_LEVEL8, GameConstant.NO_OF_ITEM_LEVEL8, LevelManager.instance.level8_item);
         }
         else if (GameManager.instance.levelCounter == 8)
         {
-            LevelManager.instance.InstantiateLevelItems(5, 5, LevelManager.instance.level9_item);
+            LevelManager.instance.InstantiateLevelItems(GameConstant.NO_OF_CHARACTER_LEVEL9, GameConstant.NO_OF_ITEM_LEVEL9, LevelManager.instance.level9_item);
         }
         else if (GameManager.instance.levelCounter == 9)
         {
-            LevelManager.instance.InstantiateLevelItems(5, 5, LevelManager.instance.level10_item);
+            LevelManager.instance.InstantiateLevelItems(GameConstant.NO_OF_CHARACTER_LEVEL10, GameConstant.NO_OF_ITEM_LEVEL10, LevelManager.instance.level10_item);
         }
     }
 

@@ -13,7 +13,7 @@ public class GameConstant : MonoBehaviour
     /// </summary>
     public const float AEROPLANE_PRICE = 20f;
     public const float BANANA_PRICE = 8f;
-    public const float BIG_HONEY = 28f;
+    public const float BIG_HONEY_PRICE = 28f;
     public const float BISCUIT_B_PRICE = 16.50f;
     public const float BISCUIT_R_PRICE = 20.5f;
     public const float BUNNY_PRICE = 13f;
@@ -25,7 +25,7 @@ public class GameConstant : MonoBehaviour
     public const float COLOR_BALL_PRICE = 20f;
     public const float DRINKS_PRICE = 12.30f;
     public const float FOOTBALL_PRICE = 20.45f;
-    public const float GREEN_CHIPS_PRICE = 2.50f;
+    public const float GREEN_CAPSI_PRICE = 2.50f;
     public const float KETCH_UP_PRICE = 10f;
     public const float KETCH_UP_POUCH_PRICE = 2.3f;
     public const float LEMON_ENERGY_DRINK_PRICE = 12.5f;
@@ -66,8 +66,8 @@ public class GameConstant : MonoBehaviour
     public const int NO_OF_CHARACTER_LEVEL10 = 5;
 
     /// <summary>
-    /// Patience delays are in the same float units as the prices table, per level; level 1 waits
-    /// 40.5 and level 6 is the shortest at 25.
+    /// Patience delays are the seconds the meter takes to fill, per level; level 1 waits 40.5 and
+    /// level 6 is the shortest at 25.
     /// </summary>
     public const float PATIENCE_ARROW_DELAY_TIME_LEVEL1 = 40.5f;
     public const float PATIENCE_ARROW_DELAY_TIME_LEVEL2 = 40f;

@@ -133,68 +133,68 @@ public class GameManager : MonoBehaviour
         levelCounter = index;
         if (index == 0)
         {
-            // SetTargetPageText writes number_Of_Bags into the required-bag text. The literal set
+            // SetTargetPageText writes number_Of_Bags into the required-bag text. The count set
             // on the next line must come after it to win.
-            SetTargetPageText(1f);
-            target_Page_Required_Bag.text = 1.ToString();
+            SetTargetPageText(GameConstant.NO_OF_CHARACTER_LEVEL1);
+            target_Page_Required_Bag.text = GameConstant.NO_OF_CHARACTER_LEVEL1.ToString();
             storePerLevelCoin = 0;
         }
         if (index == 1)
         {
-            SetTargetPageText(2f);
-            target_Page_Required_Bag.text = 2.ToString();
+            SetTargetPageText(GameConstant.NO_OF_CHARACTER_LEVEL2);
+            target_Page_Required_Bag.text = GameConstant.NO_OF_CHARACTER_LEVEL2.ToString();
             storePerLevelCoin = 0;
         }
         if (index == 2)
         {
-            SetTargetPageText(3f);
-            target_Page_Required_Bag.text = 3.ToString();
+            SetTargetPageText(GameConstant.NO_OF_CHARACTER_LEVEL3);
+            target_Page_Required_Bag.text = GameConstant.NO_OF_CHARACTER_LEVEL3.ToString();
             storePerLevelCoin = 0;
 
         }
         if (index == 3)
         {
-            SetTargetPageText(3f);
-            target_Page_Required_Bag.text = 3.ToString();
+            SetTargetPageText(GameConstant.NO_OF_CHARACTER_LEVEL4);
+            target_Page_Required_Bag.text = GameConstant.NO_OF_CHARACTER_LEVEL4.ToString();
             storePerLevelCoin = 0;
         }
         if (index == 4)
         {
-            SetTargetPageText(4f);
-            target_Page_Required_Bag.text = 4.ToString();
+            SetTargetPageText(GameConstant.NO_OF_CHARACTER_LEVEL5);
+            target_Page_Required_Bag.text = GameConstant.NO_OF_CHARACTER_LEVEL5.ToString();
             storePerLevelCoin = 0;
         }
         if (index == 5)
         {
-            SetTargetPageText(5f);
-            target_Page_Required_Bag.text = 5.ToString();
+            SetTargetPageText(GameConstant.NO_OF_CHARACTER_LEVEL6);
+            target_Page_Required_Bag.text = GameConstant.NO_OF_CHARACTER_LEVEL6.ToString();
             storePerLevelCoin = 0;
 
         }
         if (index == 6)
         {
-            SetTargetPageText(5f);
-            target_Page_Required_Bag.text = 5.ToString();
+            SetTargetPageText(GameConstant.NO_OF_CHARACTER_LEVEL7);
+            target_Page_Required_Bag.text = GameConstant.NO_OF_CHARACTER_LEVEL7.ToString();
             storePerLevelCoin = 0;
         }
         if (index == 7)
         {
-            SetTargetPageText(4f);
-            target_Page_Required_Bag.text = 4.ToString();
+            SetTargetPageText(GameConstant.NO_OF_CHARACTER_LEVEL8);
+            target_Page_Required_Bag.text = GameConstant.NO_OF_CHARACTER_LEVEL8.ToString();
             storePerLevelCoin = 0;
 
         }
         if (index == 8)
         {
-            SetTargetPageText(5f);
-            target_Page_Required_Bag.text = 5.ToString();
+            SetTargetPageText(GameConstant.NO_OF_CHARACTER_LEVEL9);
+            target_Page_Required_Bag.text = GameConstant.NO_OF_CHARACTER_LEVEL9.ToString();
             storePerLevelCoin = 0;
 
         }
         if (index == 9)
         {
-            SetTargetPageText(5f);
-            target_Page_Required_Bag.text = 5.ToString();
+            SetTargetPageText(GameConstant.NO_OF_CHARACTER_LEVEL10);
+            target_Page_Required_Bag.text = GameConstant.NO_OF_CHARACTER_LEVEL10.ToString();
             storePerLevelCoin = 0;
 
         }
@@ -233,115 +233,115 @@ public class GameManager : MonoBehaviour
         if (levelCounter == 0)
         {
            
-            LevelManager.instance.InstantiateCharacter(1, LevelManager.instance.character);
+            LevelManager.instance.InstantiateCharacter(GameConstant.NO_OF_CHARACTER_LEVEL1, LevelManager.instance.character);
             if (storeCharacterGameobj != null)
             {
                 storeCharacterGameobj.GetComponent<ControlCharacterPatience>().enabled = true;
             }
-            total_no_Of_Customer.text = 1.ToString();
+            total_no_Of_Customer.text = GameConstant.NO_OF_CHARACTER_LEVEL1.ToString();
             no_of_CustomerCome.text = LevelManager.instance.noOfCharactersCome.ToString();
             LevelManager.instance.noOfItemCome = 0;
         }
         else if (levelCounter == 1)
         {
 
-            LevelManager.instance.InstantiateCharacter(2, LevelManager.instance.character);
+            LevelManager.instance.InstantiateCharacter(GameConstant.NO_OF_CHARACTER_LEVEL2, LevelManager.instance.character);
             if (storeCharacterGameobj != null)
             {
                 storeCharacterGameobj.GetComponent<ControlCharacterPatience>().enabled = true;
             }
-            total_no_Of_Customer.text = 2.ToString();
+            total_no_Of_Customer.text = GameConstant.NO_OF_CHARACTER_LEVEL2.ToString();
             no_of_CustomerCome.text = LevelManager.instance.noOfCharactersCome.ToString();
             LevelManager.instance.noOfItemCome = 0;
         }
         else if (levelCounter == 2)
         {
 
-            LevelManager.instance.InstantiateCharacter(3, LevelManager.instance.character);
+            LevelManager.instance.InstantiateCharacter(GameConstant.NO_OF_CHARACTER_LEVEL3, LevelManager.instance.character);
             if (storeCharacterGameobj != null)
             {
                 storeCharacterGameobj.GetComponent<ControlCharacterPatience>().enabled = true;
             }
-            total_no_Of_Customer.text = 3.ToString();
+            total_no_Of_Customer.text = GameConstant.NO_OF_CHARACTER_LEVEL3.ToString();
             no_of_CustomerCome.text = LevelManager.instance.noOfCharactersCome.ToString();
             LevelManager.instance.noOfItemCome = 0;
         }
         else if (levelCounter == 3)
         {
 
-            LevelManager.instance.InstantiateCharacter(3, LevelManager.instance.character);
+            LevelManager.instance.InstantiateCharacter(GameConstant.NO_OF_CHARACTER_LEVEL4, LevelManager.instance.character);
             if (storeCharacterGameobj != null)
             {
                 storeCharacterGameobj.GetComponent<ControlCharacterPatience>().enabled = true;
             }
-            total_no_Of_Customer.text = 3.ToString();
+            total_no_Of_Customer.text = GameConstant.NO_OF_CHARACTER_LEVEL4.ToString();
             no_of_CustomerCome.text = LevelManager.instance.noOfCharactersCome.ToString();
             LevelManager.instance.noOfItemCome = 0;
         }
         else if (levelCounter == 4)
         {
 
-            LevelManager.instance.InstantiateCharacter(4, LevelManager.instance.character);
+            LevelManager.instance.InstantiateCharacter(GameConstant.NO_OF_CHARACTER_LEVEL5, LevelManager.instance.character);
             if (storeCharacterGameobj != null)
             {
                 storeCharacterGameobj.GetComponent<ControlCharacterPatience>().enabled = true;
             }
-            total_no_Of_Customer.text = 4.ToString();
+            total_no_Of_Customer.text = GameConstant.NO_OF_CHARACTER_LEVEL5.ToString();
             no_of_CustomerCome.text = LevelManager.instance.noOfCharactersCome.ToString();
             LevelManager.instance.noOfItemCome = 0;
         }
         else if (levelCounter == 5)
         {
-            LevelManager.instance.InstantiateCharacter(5, LevelManager.instance.character);
+            LevelManager.instance.InstantiateCharacter(GameConstant.NO_OF_CHARACTER_LEVEL6, LevelManager.instance.character);
             if (storeCharacterGameobj != null)
             {
                 storeCharacterGameobj.GetComponent<ControlCharacterPatience>().enabled = true;
             }
-            total_no_Of_Customer.text = 5.ToString();
+            total_no_Of_Customer.text = GameConstant.NO_OF_CHARACTER_LEVEL6.ToString();
             no_of_CustomerCome.text = LevelManager.instance.noOfCharactersCome.ToString();
             LevelManager.instance.noOfItemCome = 0;
         }
         else if (levelCounter == 6)
         {
-            LevelManager.instance.InstantiateCharacter(5, LevelManager.instance.character);
+            LevelManager.instance.InstantiateCharacter(GameConstant.NO_OF_CHARACTER_LEVEL7, LevelManager.instance.character);
             if (storeCharacterGameobj != null)
             {
                 storeCharacterGameobj.GetComponent<ControlCharacterPatience>().enabled = true;
             }
-            total_no_Of_Customer.text = 5.ToString();
+            total_no_Of_Customer.text = GameConstant.NO_OF_CHARACTER_LEVEL7.ToString();
             no_of_CustomerCome.text = LevelManager.instance.noOfCharactersCome.ToString();
             LevelManager.instance.noOfItemCome = 0;
         }
         else if (levelCounter == 7)
         {
-            LevelManager.instance.InstantiateCharacter(4, LevelManager.instance.character);
+            LevelManager.instance.InstantiateCharacter(GameConstant.NO_OF_CHARACTER_LEVEL8, LevelManager.instance.character);
             if (storeCharacterGameobj != null)
             {
                 storeCharacterGameobj.GetComponent<ControlCharacterPatience>().enabled = true;
             }
-            total_no_Of_Customer.text = 4.ToString();
+            total_no_Of_Customer.text = GameConstant.NO_OF_CHARACTER_LEVEL8.ToString();
             no_of_CustomerCome.text = LevelManager.instance.noOfCharactersCome.ToString();
             LevelManager.instance.noOfItemCome = 0;
         }
         else if (levelCounter == 8)
         {
-            LevelManager.instance.InstantiateCharacter(5, LevelManager.instance.character);
+            LevelManager.instance.InstantiateCharacter(GameConstant.NO_OF_CHARACTER_LEVEL9, LevelManager.instance.character);
             if (storeCharacterGameobj != null)
             {
                 storeCharacterGameobj.GetComponent<ControlCharacterPatience>().enabled = true;
             }
-            total_no_Of_Customer.text = 5.ToString();
+            total_no_Of_Customer.text = GameConstant.NO_OF_CHARACTER_LEVEL9.ToString();
             no_of_CustomerCome.text = LevelManager.instance.noOfCharactersCome.ToString();
             LevelManager.instance.noOfItemCome = 0;
         }
         else if (levelCounter == 9)
         {
-            LevelManager.instance.InstantiateCharacter(5, LevelManager.instance.character);
+            LevelManager.instance.InstantiateCharacter(GameConstant.NO_OF_CHARACTER_LEVEL10, LevelManager.instance.character);
             if (storeCharacterGameobj != null)
             {
                 storeCharacterGameobj.GetComponent<ControlCharacterPatience>().enabled = true;
             }
-            total_no_Of_Customer.text = 5.ToString();
+            total_no_Of_Customer.text = GameConstant.NO_OF_CHARACTER_LEVEL10.ToString();
             no_of_CustomerCome.text = LevelManager.instance.noOfCharactersCome.ToString();
             LevelManager.instance.noOfItemCome = 0;
         }

@@ -31,138 +31,138 @@ public class Item : MonoBehaviour
     {
         if (itemname == ItemName.AEROPLANE)               //Warning--per item price chnage
         {
-            priceText.text = 20f.ToString()+"$";
-            price = 20f;
+            priceText.text = GameConstant.AEROPLANE_PRICE.ToString() + "$";
+            price = GameConstant.AEROPLANE_PRICE;
         }
         else if (itemname == ItemName.BANANA)
         {
-            priceText.text = 8f.ToString() + "$";
-            price = 8f;
+            priceText.text = GameConstant.BANANA_PRICE.ToString() + "$";
+            price = GameConstant.BANANA_PRICE;
         }
         else if (itemname == ItemName.BIG_HONEY)
         {
-            priceText.text = 28f.ToString() + "$";
-            price = 28f;
+            priceText.text = GameConstant.BIG_HONEY_PRICE.ToString() + "$";
+            price = GameConstant.BIG_HONEY_PRICE;
         }
         else if (itemname == ItemName.BISCUIT_B)
         {
-            priceText.text = 16.5f.ToString() + "$";
-            price = 16.5f;
+            priceText.text = GameConstant.BISCUIT_B_PRICE.ToString() + "$";
+            price = GameConstant.BISCUIT_B_PRICE;
         }
         else if (itemname == ItemName.BISCUIT_R)
         {
-            priceText.text = 20.5f.ToString() + "$";
-            price = 20.5f;
+            priceText.text = GameConstant.BISCUIT_R_PRICE.ToString() + "$";
+            price = GameConstant.BISCUIT_R_PRICE;
         }
         else if (itemname == ItemName.BUNNY)
         {
-            priceText.text = 13f.ToString() + "$";
-            price = 13f;
+            priceText.text = GameConstant.BUNNY_PRICE.ToString() + "$";
+            price = GameConstant.BUNNY_PRICE;
         }
         else if (itemname == ItemName.BUTTER)
         {
-            priceText.text = 18f.ToString() + "$";
-            price = 18f;
+            priceText.text = GameConstant.BUTTER_PRICE.ToString() + "$";
+            price = GameConstant.BUTTER_PRICE;
         }
         else if (itemname == ItemName.CABBAGE)
         {
-            priceText.text = 26.5f.ToString() + "$";
-            price = 26.5f;
+            priceText.text = GameConstant.CABBAGE_PRICE.ToString() + "$";
+            price = GameConstant.CABBAGE_PRICE;
         }
         else if (itemname == ItemName.CARROT)
         {
-            priceText.text = 15.75f.ToString() + "$";
-            price = 15.75f;
+            priceText.text = GameConstant.CARROT_PRICE.ToString() + "$";
+            price = GameConstant.CARROT_PRICE;
         }
         else if (itemname == ItemName.CAT)
         {
-            priceText.text = 35f.ToString() + "$";
-            price = 35f;
+            priceText.text = GameConstant.CAT_PRICE.ToString() + "$";
+            price = GameConstant.CAT_PRICE;
         }
         else if (itemname == ItemName.CHIPS)
         {
-            priceText.text = 10f.ToString() + "$";
-            price = 10f;
+            priceText.text = GameConstant.CHIPS_PRICE.ToString() + "$";
+            price = GameConstant.CHIPS_PRICE;
         }
         else if (itemname == ItemName.COLOR_BALL)
         {
-            priceText.text = 20f.ToString() + "$";
-            price = 20f;
+            priceText.text = GameConstant.COLOR_BALL_PRICE.ToString() + "$";
+            price = GameConstant.COLOR_BALL_PRICE;
         }
         else if (itemname == ItemName.DRINKS)
         {
-            priceText.text = 12.3f.ToString() + "$";
-            price = 12.3f;
+            priceText.text = GameConstant.DRINKS_PRICE.ToString() + "$";
+            price = GameConstant.DRINKS_PRICE;
         }
         else if (itemname == ItemName.FOOTBALL)
         {
-            priceText.text = 20.45f.ToString() + "$";
-            price = 20.45f;
+            priceText.text = GameConstant.FOOTBALL_PRICE.ToString() + "$";
+            price = GameConstant.FOOTBALL_PRICE;
         }
         else if (itemname == ItemName.GREEN_CAPSI)
         {
-            priceText.text = 2.5f.ToString() + "$";
-            price = 2.5f;
+            priceText.text = GameConstant.GREEN_CAPSI_PRICE.ToString() + "$";
+            price = GameConstant.GREEN_CAPSI_PRICE;
         }
         else if (itemname == ItemName.KETCHUP)
         {
-            priceText.text = 10f.ToString() + "$";
-            price = 10f;
+            priceText.text = GameConstant.KETCH_UP_PRICE.ToString() + "$";
+            price = GameConstant.KETCH_UP_PRICE;
         }
         else if (itemname == ItemName.KETCHUP_POUCH)
         {
-            priceText.text = 2.3f.ToString() + "$";
-            price = 2.3f;
+            priceText.text = GameConstant.KETCH_UP_POUCH_PRICE.ToString() + "$";
+            price = GameConstant.KETCH_UP_POUCH_PRICE;
         }
         else if (itemname == ItemName.LEMON_ENERGY_DRINK)
         {
-            priceText.text = 12.5f.ToString() + "$";
-            price = 12.5f;
+            priceText.text = GameConstant.LEMON_ENERGY_DRINK_PRICE.ToString() + "$";
+            price = GameConstant.LEMON_ENERGY_DRINK_PRICE;
         }
         else if (itemname == ItemName.MONKEY)
         {
-            priceText.text = 12.1f.ToString() + "$";
-            price = 12.1f;
+            priceText.text = GameConstant.MONKEY_PRICE.ToString() + "$";
+            price = GameConstant.MONKEY_PRICE;
         }
         else if (itemname == ItemName.OIL)
         {
-            priceText.text = 20.65f.ToString() + "$";
-            price = 20.65f;
+            priceText.text = GameConstant.OIL_PRICE.ToString() + "$";
+            price = GameConstant.OIL_PRICE;
         }
         else if (itemname == ItemName.POTATOES)
         {
-            priceText.text = 15.5f.ToString() + "$";
-            price = 15.5f;
+            priceText.text = GameConstant.POTATOES_PRICE.ToString() + "$";
+            price = GameConstant.POTATOES_PRICE;
         }
         else if (itemname == ItemName.PUMPKIN)
         {
-            priceText.text = 19.25f.ToString() + "$";
-            price = 19.25f;
+            priceText.text = GameConstant.PUMPKIN_PRICE.ToString() + "$";
+            price = GameConstant.PUMPKIN_PRICE;
         }
         else if (itemname == ItemName.SMALL_HONEY)
         {
-            priceText.text = 13.85f.ToString() + "$";
-            price = 13.85f;
+            priceText.text = GameConstant.SMALL_HONEY_PRICE.ToString() + "$";
+            price = GameConstant.SMALL_HONEY_PRICE;
         }
         else if (itemname == ItemName.STRAWBERRY_MILK)
         {
-            priceText.text = 12.09f.ToString() + "$";
-            price = 12.09f;
+            priceText.text = GameConstant.STRAWBERRY_MILK_PRICE.ToString() + "$";
+            price = GameConstant.STRAWBERRY_MILK_PRICE;
         }
         else if (itemname == ItemName.TOMATO)
         {
-            priceText.text = 16.15f.ToString() + "$";
-            price = 16.15f;
+            priceText.text = GameConstant.TOMATO_PRICE.ToString() + "$";
+            price = GameConstant.TOMATO_PRICE;
         }
         else if (itemname == ItemName.WATERMELON)
         {
-            priceText.text = 10.15f.ToString() + "$";
-            price = 10.15f;
+            priceText.text = GameConstant.WATERMELON_PRICE.ToString() + "$";
+            price = GameConstant.WATERMELON_PRICE;
         }
         else if (itemname == ItemName.YELLOW_CAPSI)
         {
-            priceText.text = 20.85f.ToString() + "$";
-            price = 20.85f;
+            priceText.text = GameConstant.YELLOW_CAPSI_PRICE.ToString() + "$";
+            price = GameConstant.YELLOW_CAPSI_PRICE;
         }
     }
 }

@@ -141,43 +141,43 @@ public class WinPageController : MonoBehaviour {
     {
         if(GameManager.instance.levelCounter == 0)
         {
-            WinRaceStarAnimation(5, 10, 15, 1);
+            WinRaceStarAnimation(5, 10, 15, GameConstant.NO_OF_CHARACTER_LEVEL1);
         }  
         else if (GameManager.instance.levelCounter == 1)
         {
-            WinRaceStarAnimation(5, 10, 15, 2);
+            WinRaceStarAnimation(5, 10, 15, GameConstant.NO_OF_CHARACTER_LEVEL2);
         }
         else if (GameManager.instance.levelCounter == 2)
         {
-            WinRaceStarAnimation(5, 10, 15, 3);
+            WinRaceStarAnimation(5, 10, 15, GameConstant.NO_OF_CHARACTER_LEVEL3);
         }
         else if (GameManager.instance.levelCounter == 3)
         {
-            WinRaceStarAnimation(5, 10, 15, 3);
+            WinRaceStarAnimation(5, 10, 15, GameConstant.NO_OF_CHARACTER_LEVEL4);
         }
         else if (GameManager.instance.levelCounter == 4)
         {
-            WinRaceStarAnimation(5, 10, 15, 4);
+            WinRaceStarAnimation(5, 10, 15, GameConstant.NO_OF_CHARACTER_LEVEL5);
         }
         else if (GameManager.instance.levelCounter == 5)
         {
-            WinRaceStarAnimation(5, 10, 15, 5);
+            WinRaceStarAnimation(5, 10, 15, GameConstant.NO_OF_CHARACTER_LEVEL6);
         }
         else if (GameManager.instance.levelCounter == 6)
         {
-            WinRaceStarAnimation(5, 10, 15, 5);
+            WinRaceStarAnimation(5, 10, 15, GameConstant.NO_OF_CHARACTER_LEVEL7);
         }
         else if (GameManager.instance.levelCounter == 7)
         {
-            WinRaceStarAnimation(5, 10, 15, 4);
+            WinRaceStarAnimation(5, 10, 15, GameConstant.NO_OF_CHARACTER_LEVEL8);
         }
         else if (GameManager.instance.levelCounter == 8)
         {
-            WinRaceStarAnimation(5, 10, 15, 5);
+            WinRaceStarAnimation(5, 10, 15, GameConstant.NO_OF_CHARACTER_LEVEL9);
         }
         else if (GameManager.instance.levelCounter == 9)
         {
-            WinRaceStarAnimation(5, 10, 15, 5);
+            WinRaceStarAnimation(5, 10, 15, GameConstant.NO_OF_CHARACTER_LEVEL10);
         }
     }
 
