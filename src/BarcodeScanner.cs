@@ -26,7 +26,7 @@ public class BarcodeScanner : MonoBehaviour
 
     public void PosAmountCalculate()
     {
-        itemPrice = GameManager.instance.storeItemGameObj.GetComponent<Item>().priceText.text.ToString();
+        itemPrice = GameManager.instance.storeItemGameObj.GetComponent<Item>().priceText.text;
         // Drops the last character of the price label, the trailing "$"; "2.5$" becomes "2.5". A
         // label with no text would throw here.
         itemPrice = itemPrice.Substring(0, itemPrice.Length - 1);

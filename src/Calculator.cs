@@ -254,7 +254,7 @@ public class Calculator : MonoBehaviour
 
         if(controlDecimal == false)
         {
-            resultField.text += ".".ToString();
+            resultField.text += ".";
             SoundManager.instance.CalculatorAndCreditButtonSound();
 
             controlDecimal = true;
@@ -363,7 +363,7 @@ public class Calculator : MonoBehaviour
         if(GameManager.instance.storeItemGameObj != null)
         {
             Debug.Log("name of Storegame obj:" + GameManager.instance.storeItemGameObj);
-            value = GameManager.instance.storeItemGameObj.GetComponent<Item>().priceText.text.ToString();
+            value = GameManager.instance.storeItemGameObj.GetComponent<Item>().priceText.text;
             value = value.Substring(0, value.Length - 1);
             // Appending "+" makes pressing add the final guided step; "2.5" becomes the sequence 2
             // . 5 +.

@@ -412,12 +412,12 @@ public class ControlCharacterPatience : MonoBehaviour
         Debug.Log("no. of Customer Came" + GameManager.instance.no_of_CustomerCome);
         // The counters are compared as displayed text. When they match, the last customer has been
         // served and the reward page opens.
-        if (GameManager.instance.total_no_Of_Customer.text.ToString() == GameManager.instance.no_of_CustomerCome.text.ToString())
+        if (GameManager.instance.total_no_Of_Customer.text == GameManager.instance.no_of_CustomerCome.text)
         {
 
             //----------------------reward Page
             GameManager.instance.allPage[2].SetActive(true);
-            GameManager.instance.storeParticleEffect = (GameObject)Instantiate(GameManager.instance.particleEffect, new Vector3(0f, 6f, 0f), Quaternion.identity);
+            GameManager.instance.storeParticleEffect = Instantiate(GameManager.instance.particleEffect, new Vector3(0f, 6f, 0f), Quaternion.identity);
             SoundManager.instance.ClappingSound();
             Admob.Instance.HideBannerAd();
             Admob.Instance.showNativeBanner(GoogleMobileAds.Api.AdPosition.Top);

@@ -34,7 +34,7 @@ public class CreditCardMachine : MonoBehaviour
     public void AddDigit(int d)
     {
         // Input is only accepted while the displayed text has at most 9 characters.
-        if (resultField.text.ToString().Length <= 9)
+        if (resultField.text.Length <= 9)
         {
             SoundManager.instance.CalculatorAndCreditButtonSound();
             if (multiplyer == 1)
@@ -51,7 +51,7 @@ public class CreditCardMachine : MonoBehaviour
                 result = double.Parse(result.ToString("000.000"));
             }
             PrinttoTextField();
-            Debug.Log("Length of the string:........." + resultField.text.ToString().Length);
+            Debug.Log("Length of the string:........." + resultField.text.Length);
         }
     }
     public void SetMultiPlyer()
@@ -60,7 +60,7 @@ public class CreditCardMachine : MonoBehaviour
         {
             // The dot is appended to the display only; result is unchanged until a digit follows,
             // and a second press does nothing.
-            resultField.text += ".".ToString();
+            resultField.text += ".";
             SoundManager.instance.CalculatorAndCreditButtonSound();
             controlDecimal = true;
             multiplyer = 0.1f;
@@ -74,10 +74,10 @@ public class CreditCardMachine : MonoBehaviour
         // check below compares the two as text.
         BarcodeScanner.instance.storeBillAmountPos = double.Parse(BarcodeScanner.instance.storeBillAmountPos.ToString("000.000"));
         Debug.Log("BarCodeScanner:" + BarcodeScanner.instance.storeBillAmountPos.ToString());
-        Debug.Log("Resultfield:" + resultField.text.ToString());
+        Debug.Log("Resultfield:" + resultField.text);
         // Success needs the displayed string to match the bill's default ToString exactly, so
         // "12.50" typed against a 12.5 bill fails.
-        if (resultField.text.ToString() == BarcodeScanner.instance.storeBillAmountPos.ToString())
+        if (resultField.text == BarcodeScanner.instance.storeBillAmountPos.ToString())
         {
             Debug.Log("Success");
             GameManager.instance.creditCardMachineSuccess = true;

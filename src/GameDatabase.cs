@@ -81,8 +81,7 @@ public class GameDatabase : MonoBehaviour
     }
     public string GetStringDataTime()
     {
-        string DateTimeControl = PlayerPrefs.GetString("DateTimeControl", "false");
-        return DateTimeControl;
+        return PlayerPrefs.GetString("DateTimeControl", "false");
     }
     public void ButtonPressed()
     {

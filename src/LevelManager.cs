@@ -72,7 +72,7 @@ public class LevelManager : MonoBehaviour
 				currentItemRandomNumber = Random.Range(0, 3); // 3 item for each level
 			}
 			
-			GameManager.instance.storeItemGameObj = Instantiate(levelitem[currentItemRandomNumber], new Vector3(-10.6f, -2.67f, 0), Quaternion.identity) as GameObject;// Instantiate Item 
+			GameManager.instance.storeItemGameObj = Instantiate(levelitem[currentItemRandomNumber], new Vector3(-10.6f, -2.67f, 0), Quaternion.identity);// Instantiate Item 
 		}
 		else
 		{
@@ -103,7 +103,7 @@ public class LevelManager : MonoBehaviour
 			}
 			
 			Debug.Log("Current Random Number" + currentCharacterRandomNumber);
-			GameManager.instance.storeCharacterGameobj = Instantiate(character[currentCharacterRandomNumber], new Vector3(-17.85f, -0.47f, 0), Quaternion.identity) as GameObject;           //Instantiate Character 
+			GameManager.instance.storeCharacterGameobj = Instantiate(character[currentCharacterRandomNumber], new Vector3(-17.85f, -0.47f, 0), Quaternion.identity);           //Instantiate Character 
 			Debug.Log("Character Gameobj Name" + GameManager.instance.storeCharacterGameobj.name); 
 
 		}

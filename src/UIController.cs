@@ -258,7 +258,7 @@ public class UIController : MonoBehaviour
 		ButtonTapAudioPlay();
 		// int.Parse throws if a label is empty or not a plain integer. The level starts only when
 		// bags are at least the required count, e.g. 3 >= 3.
-		if (int.Parse(GameManager.instance.target_Page_no_of_Bags.text.ToString()) >= int.Parse(GameManager.instance.target_Page_Required_Bag.text.ToString()))
+		if (int.Parse(GameManager.instance.target_Page_no_of_Bags.text) >= int.Parse(GameManager.instance.target_Page_Required_Bag.text))
 		{
 			instance.DisableAllScreens();
 			dscreens["GamePlay"].SetActive(true);
@@ -267,12 +267,12 @@ public class UIController : MonoBehaviour
 			Admob.Instance.hideNativeBanner(AdPosition.Top);
 			Admob.Instance.ShowBannerAd();	
 		}
-		else if(int.Parse(GameManager.instance.target_Page_No_CoinText.text.ToString()) != 0)
+		else if(int.Parse(GameManager.instance.target_Page_No_CoinText.text) != 0)
 		{
 			Debug.Log("Insufficient Amount Of Bags");
 			instance.dscreens["InsufficientBagsPopUp"].SetActive(true);
 		}
-		if(int.Parse(GameManager.instance.target_Page_no_of_Bags.text.ToString()) == 0 && int.Parse(GameManager.instance.target_Page_No_CoinText.text.ToString()) == 0)
+		if(int.Parse(GameManager.instance.target_Page_no_of_Bags.text) == 0 && int.Parse(GameManager.instance.target_Page_No_CoinText.text) == 0)
 		{
 			dscreens["InsufficientBagsAndCoin"].SetActive(true);
 		}

@@ -69,9 +69,9 @@ namespace UnityEngine
         /// Clones the GameObject with its children and components at the scene root; references that
         /// led into the original's hierarchy lead into the clone's.
         /// </summary>
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            var source = (GameObject)original;
+            var source = original as GameObject;
             var map = new Dictionary<Object, Object>();
             GameObject clone = CloneHierarchy(source, null, map);
             clone.name = source.name + "(Clone)";
@@ -87,7 +87,7 @@ namespace UnityEngine
             {
                 PlayerLoop.Activate(clone);
             }
-            return clone;
+            return clone as T;
         }
 
         static GameObject CloneHierarchy(GameObject source, Transform parent, Dictionary<Object, Object> map)
