@@ -1,4 +1,4 @@
-// Jobs 1 to 10: the start, the main menu, the level selection and the target page.
+// The start, the main menu, the level selection and the target page.
 using System;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Jobs 11 to 22: customers, pricing, scanning, bagging, payment, the result and the world pages.
+// Customers, pricing, scanning, bagging, payment, the result and the world pages.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
